@@ -102,7 +102,7 @@ namespace WddFileConverter.FileTypes
                 switch (timeFormat)
                 {
                     case ETimeFormat.Absolute:
-                        if (hourFormat == EHourFormat._12Hour)
+                        if (hourFormat == EHourFormat.Hour12)
                             timeFormatStr = "yyyy-MM-dd hh:mm:ss." + numberFormatStr + " tt";
                         else
                             timeFormatStr = "yyyy-MM-dd HH:mm:ss." + numberFormatStr;

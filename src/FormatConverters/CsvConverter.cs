@@ -184,7 +184,7 @@ namespace WddFileConverter.FormatConverters
                 EHourFormat hourFormat = csvPanel.HourFormat;
 
                 string strStartTime = string.Empty;
-                if (hourFormat == EHourFormat.Standard)
+                if (hourFormat == EHourFormat.Hour12)
                 {
                     strStartTime = inFile.StartTime.ToString("ddd MMM dd yyyy hh:mm:ss tt \"GMT\"zzz");
                 }

@@ -215,7 +215,7 @@ namespace WddFileConverter.FormatConverters
         uffFile = new UffFile(uffFilePath);
         uffFile.OpenFile();
 
-        //---Check if data precision setting (24bit vs 32bit?)---//
+        //---Check if data precision setting (Double vs Single)---//
         EDataPrecision dataPrecision = uffPanel.DataPrecision;
 
 
@@ -365,9 +365,9 @@ namespace WddFileConverter.FormatConverters
 
       //---Write Data Length---//
       uint dataLength = 0;
-      if(dataPrecision == EDataPrecision.e24Bit)
+      if(dataPrecision == EDataPrecision.Double)
       {
-        // Binary data length in bytes: 24-bit precision writes 8-byte doubles and otherwise 4-byte
+        // Binary data length in bytes: Double precision writes 8-byte doubles and Single 4-byte
         // floats, so 1000 samples give 8000 or 4000. The uint casts wrap above 4 GB of data.
         dataLength = (uint)numberOfSamplesInWddFile * 8;
       }
@@ -414,11 +414,10 @@ namespace WddFileConverter.FormatConverters
 
       //---Write Data Characteristic Definition---//
       int numberOfBytesPerValue;
-      if(uffPanel.DataPrecision == EDataPrecision.e24Bit)
+      if(uffPanel.DataPrecision == EDataPrecision.Double)
       {
-        // These are the per-value byte counts written into the header. For 24-bit the data is
-        // written as doubles (8 bytes) and otherwise as floats (4 bytes), so these counts differ
-        // from the sizes used for the binary data length.
+        // UFF58's ordinate data type code: 4 for real double precision (8-byte doubles), 2 for
+        // real single precision (4-byte floats).
         numberOfBytesPerValue = 4; 
       }
       else
@@ -508,7 +507,7 @@ namespace WddFileConverter.FormatConverters
         // channels; only channelIdx is later kept.
         double[] dAllChannelData = wddFile.ReadData(incrementToRead * channelCount);
 
-        if (dataPrecision == EDataPrecision.e24Bit)
+        if (dataPrecision == EDataPrecision.Double)
         {
           //---Deinterlace data---//
           double[,] dOneChannelData = null;

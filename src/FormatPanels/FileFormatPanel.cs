@@ -26,4 +26,12 @@ namespace WddFileConverter.FormatPanels
 		PosXRotation = 4, NegXRotation = -4, PosYRotation = 5, NegYRotation = -5, PosZRotation = 6, NegZRotation = -6,
 		Scalar = 0
 	}
+	/// <summary>
+	/// UFF58 function type codes, written as integers into the dataset's record 6.
+	/// </summary>
+	enum FunctionType { TimeResponse = 1 }
+	/// <summary>
+	/// UFF58 specific data type codes, written as integers into the axis records.
+	/// </summary>
+	enum SpecificDataType { Unknown = 0, General = 1, Temperature = 5, Time = 17 }
 }
