@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -20,9 +22,8 @@ namespace WddFileConverter.Tests
             return dir;
         }
 
-        /// <summary>Sample s of channel c is (c + 1) * 100 + s, or its negative for odd channels.</summary>
         public static void Write(string path, int channels, int samples, int productId = 316, double scanRate = 1000,
-            long startSeconds = 1700000000, string range = "±10V")
+            string range = "±10V")
         {
             var json = new StringBuilder("{\"jobDescriptor\": {\"productId\": " + productId + ", \"name\": \"TestJob\", \"channels\": [");
             for (int c = 0; c < channels; c++)
@@ -34,7 +35,8 @@ namespace WddFileConverter.Tests
 
             using (var w = new BinaryWriter(File.Create(path)))
             {
-                w.Write(2); w.Write(0); w.Write(channels); w.Write(scanRate); w.Write(startSeconds); w.Write(0);
+                // Version 2, header size, channels, scan rate, start 2023-11-14 22:13:20 UTC, zone offset 0.
+                w.Write(2); w.Write(0); w.Write(channels); w.Write(scanRate); w.Write(1700000000L); w.Write(0);
                 w.Write(new byte[16]); w.Write(new byte[512]);
                 w.Write(jsonBytes.Length); w.Write(jsonBytes);
                 for (int s = 0; s < samples; s++)
@@ -43,25 +45,64 @@ namespace WddFileConverter.Tests
             }
         }
 
+        /// <summary>Sample s of channel c: (c + 1) * 100 + s, negative on odd channels.</summary>
         public static double Value(int channel, int sample)
         {
             return ((channel + 1) * 100 + sample) * (channel % 2 == 0 ? 1 : -1);
         }
     }
 
+    static class Ui
+    {
+        /// <summary>Raises a control's event as the user's action would, through its On... method.</summary>
+        public static void Raise(Control control, string onEvent, EventArgs e = null)
+        {
+            MethodInfo method = control.GetType().GetMethods(BindingFlags.NonPublic | BindingFlags.Instance)
+                .First(m => m.Name == onEvent && m.GetParameters().Length == 1);
+            method.Invoke(control, new object[] { e ?? EventArgs.Empty });
+        }
+
+        public static T Get<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        /// <summary>Pumps the window's messages until done() holds or ten seconds pass.</summary>
+        public static void WaitFor(Func<bool> done)
+        {
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(5);
+            }
+            Application.DoEvents();
+        }
+    }
+
     /// <summary>
-    /// The program's window, shown as the user starts it, in a folder of its own so that its
-    /// settings file starts missing.
+    /// The program's window, shown as the user starts it, with the current folder (where the
+    /// settings file lies) its own. Message boxes are answered with the queued buttons, else OK,
+    /// and kept in Messages as "caption: text".
     /// </summary>
     sealed class App : IDisposable
     {
         public readonly WddFileConverter Window;
+        public readonly string Folder;
+        public readonly List<string> Messages = new List<string>();
+        public readonly Queue<string> Answers = new Queue<string>();
+        private readonly System.Windows.Forms.Timer m_DialogTimer = new System.Windows.Forms.Timer { Interval = 10 };
+        private readonly HashSet<Form> m_Answered = new HashSet<Form>();
 
-        public App()
+        public App(string folder = null)
         {
-            Environment.CurrentDirectory = Wdd.NewFolder();
+            Folder = folder ?? Wdd.NewFolder();
+            Environment.CurrentDirectory = Folder;
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             typeof(WddFileConverter).Assembly.GetType("WddFileConverter.Singletons.FileFormatPanelManager")
                 .GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            m_DialogTimer.Tick += AnswerDialogs;
+            m_DialogTimer.Start();
             Window = new WddFileConverter();
             Window.Show();
             Application.DoEvents();
@@ -69,12 +110,49 @@ namespace WddFileConverter.Tests
 
         public T Get<T>(string name) where T : Control
         {
-            return (T)Window.Controls.Find(name, true).Single();
+            return Ui.Get<T>(Window, name);
+        }
+
+        /// <summary>Selects a format by its name in the format box.</summary>
+        public void Format(string name)
+        {
+            var box = Get<ComboBox>("fileFormatComboBox");
+            box.SelectedIndex = box.Items.Cast<KeyValuePair<string, FileFormat>>().ToList().FindIndex(kvp => kvp.Key == name);
+        }
+
+        /// <summary>Opens the input folder and the output folder, as typed by the user.</summary>
+        public void Open(string input, string output)
+        {
+            Get<TextBox>("inputPathTextBox").Text = input;
+            Get<TextBox>("outputPathTextBox").Text = output;
+        }
+
+        /// <summary>Presses Convert and waits for the message that ends the run.</summary>
+        public void Convert(string lastCaption = "Conversion Complete")
+        {
+            int before = Messages.Count;
+            Get<Button>("convertButton").PerformClick();
+            Ui.WaitFor(() => Messages.Skip(before).Any(m => m.StartsWith(lastCaption + ":")));
+        }
+
+        private void AnswerDialogs(object sender, EventArgs e)
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (form.GetType().Name != "MessageBoxForm" || !form.Visible || !m_Answered.Add(form))
+                    continue;
+                // Mono's message box keeps its text in this field.
+                object text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                Messages.Add(form.Text + ": " + text);
+                string button = Answers.Count > 0 ? Answers.Dequeue() : "OK";
+                form.Controls.OfType<Button>().First(b => b.Text == button).PerformClick();
+            }
         }
 
         public void Dispose()
         {
             Window.Close();
+            m_DialogTimer.Dispose();
             Application.DoEvents();
         }
     }

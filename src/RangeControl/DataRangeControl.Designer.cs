@@ -272,6 +272,7 @@ namespace WddFileConverter.RangeControl
             this.Name = "DataRangeControl";
             this.Size = new System.Drawing.Size(402, 180);
             this.Load += new System.EventHandler(this.DataRangeControl_Load);
+            this.Leave += new System.EventHandler(this.DataRangeControl_Leave);
             this.dataRangePanel.ResumeLayout(false);
             this.dataRangePanel.PerformLayout();
             this.hourFormatGroupBox.ResumeLayout(false);

@@ -776,6 +776,11 @@ namespace WddFileConverter.RangeControl
 
         private void UpdateScrollBar()
         {
+            // A flagged range can end before its start or start past the last sample, which the
+            // scroll bar cannot take; it keeps its position until the range is corrected.
+            if (!IsValidRange())
+                return;
+
             double start = m_SampleStart;
             double end = m_SampleEnd;
             double total = m_TotalSamples;
