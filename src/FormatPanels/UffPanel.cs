@@ -90,7 +90,7 @@ namespace WddFileConverter.FormatPanels
         {
             var selectedCellAddress = responseDirectionDataGridView.CurrentCellAddress;
             var comboBoxControl = sender as DataGridViewComboBoxEditingControl;
-            var comboBoxValue = comboBoxControl.EditingControlFormattedValue.ToString();
+            var comboBoxValue = comboBoxControl.Text;
             if (!comboBoxValue.Contains('[') && (comboBoxValue != String.Empty))
             {
                 m_UISettings.m_ResponseDirection[selectedCellAddress.Y] =  m_ResponseDirectionDictionary[comboBoxValue];
