@@ -22,13 +22,14 @@ namespace WddFileConverter.Tests
             return dir;
         }
 
+        /// <summary>Each channel's range is "±10V" unless given.</summary>
         public static void Write(string path, int channels, int samples, int productId = 316, double scanRate = 1000,
-            string range = "±10V")
+            params string[] ranges)
         {
             var json = new StringBuilder("{\"jobDescriptor\": {\"productId\": " + productId + ", \"name\": \"TestJob\", \"channels\": [");
             for (int c = 0; c < channels; c++)
             {
-                json.Append((c > 0 ? ", " : "") + "{\"name\": \"AI" + c + "\", \"unit\": \"V\", \"type\": \"voltage\", \"number\": " + c + ", \"range\": \"" + range + "\"}");
+                json.Append((c > 0 ? ", " : "") + "{\"name\": \"AI" + c + "\", \"unit\": \"V\", \"type\": \"voltage\", \"number\": " + c + ", \"range\": \"" + (c < ranges.Length ? ranges[c] : "±10V") + "\"}");
             }
             json.Append("]}, \"systemInfo\": {\"name\": \"WebDAQ-Test\"}}");
             byte[] jsonBytes = Encoding.UTF8.GetBytes(json.ToString());
@@ -43,6 +44,15 @@ namespace WddFileConverter.Tests
                     for (int c = 0; c < channels; c++)
                         w.Write(Value(c, s));
             }
+        }
+
+        /// <summary>The start time as the program reads it from the file.</summary>
+        public static DateTime StartOf(string path)
+        {
+            var file = new FileTypes.WddFile(path);
+            file.OpenFile();
+            file.CloseFile();
+            return file.StartTime;
         }
 
         /// <summary>Sample s of channel c: (c + 1) * 100 + s, negative on odd channels.</summary>
@@ -125,6 +135,19 @@ namespace WddFileConverter.Tests
         {
             Get<TextBox>("inputPathTextBox").Text = input;
             Get<TextBox>("outputPathTextBox").Text = output;
+        }
+
+        /// <summary>
+        /// Writes rec.wdd into a new input folder, opens it with a new output folder, picks the
+        /// format and returns the output folder.
+        /// </summary>
+        public string OpenRecording(string format, int channels, int samples, double scanRate = 1000, params string[] ranges)
+        {
+            string input = Wdd.NewFolder(), output = Wdd.NewFolder();
+            Wdd.Write(input + "/rec.wdd", channels, samples, 316, scanRate, ranges);
+            Open(input, output);
+            Format(format);
+            return output;
         }
 
         /// <summary>Presses Convert and waits for the message that ends the run.</summary>
