@@ -92,8 +92,8 @@ namespace WddFileConverter.Tests
 
     /// <summary>
     /// The program's window, shown as the user starts it, with the current folder (where the
-    /// settings file lies) its own. Message boxes are answered with the queued buttons, else OK,
-    /// and kept in Messages as "caption: text".
+    /// settings file lies) its own. Message boxes are answered with the queued buttons, else OK
+    /// (or their last button), and kept in Messages as "caption: text".
     /// </summary>
     sealed class App : IDisposable
     {
@@ -168,7 +168,8 @@ namespace WddFileConverter.Tests
                 object text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
                 Messages.Add(form.Text + ": " + text);
                 string button = Answers.Count > 0 ? Answers.Dequeue() : "OK";
-                form.Controls.OfType<Button>().First(b => b.Text == button).PerformClick();
+                var buttons = form.Controls.OfType<Button>();
+                (buttons.FirstOrDefault(b => b.Text == button) ?? buttons.Last()).PerformClick();
             }
         }
 

@@ -62,18 +62,23 @@ namespace WddFileConverter.Tests
         [Fact]
         public void CancelAnsweredYesStopsTheRun()
         {
+            string input = Wdd.NewFolder(), output = Wdd.NewFolder();
+            Wdd.Write(input + "/a.wdd", 1, 3000001);
+            Wdd.Write(input + "/b.wdd", 1, 3000001);
             using (var app = new App())
             {
-                string output = app.OpenRecording("UFF58b", 1, 3000001);
+                app.Open(input, output);
+                app.Get<ListBox>("inputFilesListBox").SetSelected(1, true);
                 app.Answers.Enqueue("Yes");
                 app.Get<Button>("convertButton").PerformClick();
                 Ui.Get<Button>(Application.OpenForms.OfType<ProgressBarDialog>().Single(), "cancelButton").PerformClick();
-                Ui.WaitFor(() => app.Messages.Count == 2);
+                Ui.WaitFor(() => app.Messages.Any(m => m.StartsWith("Conversion Complete")));
 
                 Assert.Equal(new[] { "Cance Conversion: Do you want to cancel the file conversion?",
                     "Conversion Complete: Conversion complete (0 file(s) converted)." }, app.Messages);
-                Assert.True(new FileInfo(output + "/rec.uff").Length < 3000001 * 8);
+                Assert.True(new FileInfo(Directory.GetFiles(output).Single()).Length < 3000001 * 8);
             }
+            Directory.Delete(input, true);
         }
 
         [Fact]

@@ -48,7 +48,7 @@ namespace WddFileConverter.Tests
         }
 
         [Fact]
-        public void SettingsAreSavedOnExitAndRestoredAtTheNextStart()
+        public void SettingsAreSavedOnCloseOrExitAndRestoredAtTheNextStart()
         {
             string input = Wdd.NewFolder(), output = Wdd.NewFolder();
             Wdd.Write(input + "/rec.wdd", 2, 10);
@@ -70,7 +70,6 @@ namespace WddFileConverter.Tests
                 app.Get<NumericUpDown>("timestampPrecisionNumericUpDown").Value = 2;
                 app.Get<RadioButton>("hour24RadioButton").Checked = true;
                 app.Get<CheckBox>("overwriteFileCheckBox").Checked = true;
-                app.Get<Button>("exitButton").PerformClick();
             }
             using (var app = new App(folder))
             {
@@ -91,6 +90,15 @@ namespace WddFileConverter.Tests
                 Assert.Equal(1, app.Get<DataGridView>("responseDirectionDataGridView").Rows.Count);
                 app.Format("UFF58b");
                 Assert.Equal(EDataPrecision.Double, app.Get<UffPanel>("UffPanel").DataPrecision);
+
+                app.Get<CheckBox>("overwriteFileCheckBox").Checked = false;
+                app.Get<Button>("exitButton").PerformClick();
+                Assert.True(app.Window.IsDisposed);
+            }
+            using (var app = new App(folder))
+            {
+                Assert.Equal("UFF58b", app.Get<ComboBox>("fileFormatComboBox").Text);
+                Assert.False(app.Get<CheckBox>("overwriteFileCheckBox").Checked);
             }
         }
 
