@@ -15,11 +15,6 @@ namespace WddFileConverter.Tests
                 app.Get<CheckBox>(box).Checked = true;
         }
 
-        private static DateTime StartOf(App app)
-        {
-            return Wdd.StartOf(app.Get<TextBox>("inputPathTextBox").Text + "/rec.wdd");
-        }
-
         [Fact]
         public void CsvHoldsTheHeadersAndColumnsChosenInThePanel()
         {
@@ -29,7 +24,7 @@ namespace WddFileConverter.Tests
                 Check(app, "fileHeaderCheckBox", "columnHeaderCheckBox", "sampleNumberCheckBox", "timestampCheckBox");
                 app.Convert();
 
-                DateTime start = StartOf(app);
+                DateTime start = app.RecordingStart();
                 Assert.Equal("WebDAQ-Test\r\nJob: TestJob\r\nSample Rate: 1000\r\n" +
                     "Start Time: " + start.ToString("ddd MMM dd yyyy hh:mm:ss tt") + " GMT" + start.ToString("zzz").Replace(":", "") + "\r\n\r\n" +
                     "Sample,Time (s),AI0 (V),AI1 (V),\r\n" +
@@ -50,7 +45,7 @@ namespace WddFileConverter.Tests
                 app.Get<NumericUpDown>("timestampPrecisionNumericUpDown").Value = 3;
                 app.Get<RadioButton>("hour24RadioButton").Checked = true;
                 app.Convert();
-                DateTime start = StartOf(app);
+                DateTime start = app.RecordingStart();
                 string[] lines = File.ReadAllLines(output + "/rec.csv");
                 Assert.Equal("Start Time: " + start.ToString("ddd MMM dd yyyy HH:mm:ss"), lines[3].Substring(0, 36));
                 Assert.Equal(new[] { start.ToString("yyyy-MM-dd HH:mm:ss") + ".000,100.000,", start.ToString("yyyy-MM-dd HH:mm:ss") + ".100,101.000," },

@@ -46,15 +46,6 @@ namespace WddFileConverter.Tests
             }
         }
 
-        /// <summary>The start time as the program reads it from the file.</summary>
-        public static DateTime StartOf(string path)
-        {
-            var file = new FileTypes.WddFile(path);
-            file.OpenFile();
-            file.CloseFile();
-            return file.StartTime;
-        }
-
         /// <summary>Sample s of channel c: (c + 1) * 100 + s, negative on odd channels.</summary>
         public static double Value(int channel, int sample)
         {
@@ -148,6 +139,15 @@ namespace WddFileConverter.Tests
             Open(input, output);
             Format(format);
             return output;
+        }
+
+        /// <summary>The start time of OpenRecording's rec.wdd, as the program reads it.</summary>
+        public DateTime RecordingStart()
+        {
+            var file = new FileTypes.WddFile(Get<TextBox>("inputPathTextBox").Text + "/rec.wdd");
+            file.OpenFile();
+            file.CloseFile();
+            return file.StartTime;
         }
 
         /// <summary>Presses Convert and waits for the message that ends the run.</summary>

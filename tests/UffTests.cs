@@ -14,7 +14,7 @@ namespace WddFileConverter.Tests
         /// <summary>The ID lines and header records 6 to 12 of channel AIc's dataset.</summary>
         private static string Header(App app, int channel, string direction, string valueType, string samples, string deltaX = "1.00000E-003")
         {
-            string start = Wdd.StartOf(app.Get<TextBox>("inputPathTextBox").Text + "/rec.wdd").ToString("dd-MMM-yy hh:mm:ss");
+            string start = app.RecordingStart().ToString("dd-MMM-yy hh:mm:ss");
             return "Time Waveform\r\nNONE\r\n" + start + "\r\nAI" + channel + "\r\nJob: TestJob\r\n" +
                 "    1         0    0         0 NONE               " + channel + direction + " NONE               0   0\r\n" +
                 valueType + samples + "         1 0.00000E+000 " + deltaX + " 0.00000E+000\r\n" +
