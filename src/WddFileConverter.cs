@@ -411,6 +411,7 @@ namespace WddFileConverter
             using (FileStream fs = new FileStream("WebDaqUISettings.dat", FileMode.Open))
             {
                 BinaryFormatter formatter = new BinaryFormatter();
+                formatter.Binder = new UISettingsBinder();
 
                 m_UISettings = (UISettings)formatter.Deserialize(fs);
 

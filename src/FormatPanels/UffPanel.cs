@@ -208,6 +208,7 @@ namespace WddFileConverter.FormatPanels
                 m_UISettings = (UISettings)binaryFormatter.Deserialize(fileStream);
 
                 dataPrecisionComboBox.SelectedIndex = (int)m_UISettings.m_DataPrecision;
+                responseDirectionDataGridView.Rows.Clear();
                 foreach (var responseDirection in m_UISettings.m_ResponseDirection)
                 {
                     AddResponseDirectionRow(responseDirection);
