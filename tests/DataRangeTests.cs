@@ -95,8 +95,13 @@ namespace WddFileConverter.Tests
             Assert.False(m_Range.IsValidRange());
             Type("startTextBox", "0");
             Assert.True(m_Range.IsValidRange());
+            Type("startTextBox", "-3");
+            Assert.False(m_Range.IsValidRange());
+            Type("startTextBox", "0");
 
             Type("rangeSizeTextBox", "11");
+            Assert.False(m_Range.IsValidRange());
+            Type("rangeSizeTextBox", "0");
             Assert.False(m_Range.IsValidRange());
             Type("rangeSizeTextBox", "4");
             Assert.True(m_Range.IsValidRange());

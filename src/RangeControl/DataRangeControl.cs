@@ -63,13 +63,13 @@ namespace WddFileConverter.RangeControl
             m_RangeErrorProvider.BlinkRate = 1000;
             m_RangeErrorProvider.BlinkStyle = ErrorBlinkStyle.AlwaysBlink;
 
-            m_StartSampleErrorProvider.SetIconAlignment(rangeSizeTextBox, ErrorIconAlignment.MiddleRight);
-            m_StartSampleErrorProvider.SetIconPadding(rangeSizeTextBox, 2);
+            m_StartSampleErrorProvider.SetIconAlignment(startTextBox, ErrorIconAlignment.MiddleRight);
+            m_StartSampleErrorProvider.SetIconPadding(startTextBox, 2);
             m_StartSampleErrorProvider.BlinkRate = 1000;
             m_StartSampleErrorProvider.BlinkStyle = ErrorBlinkStyle.AlwaysBlink;
 
-            m_EndSampleErrorProvider.SetIconAlignment(rangeSizeTextBox, ErrorIconAlignment.MiddleRight);
-            m_EndSampleErrorProvider.SetIconPadding(rangeSizeTextBox, 2);
+            m_EndSampleErrorProvider.SetIconAlignment(endTextBox, ErrorIconAlignment.MiddleRight);
+            m_EndSampleErrorProvider.SetIconPadding(endTextBox, 2);
             m_EndSampleErrorProvider.BlinkRate = 1000;
             m_EndSampleErrorProvider.BlinkStyle = ErrorBlinkStyle.AlwaysBlink;
 
@@ -897,8 +897,9 @@ namespace WddFileConverter.RangeControl
 
         /// <summary>
         /// The flag and icon are reset first, so a corrected value clears an earlier error. The
-        /// range may not exceed the file, nor reach past its end from the current start. Example:
-        /// total 1000, start 950 and range 100 reach 1050 and are rejected.
+        /// range must hold at least one sample, and may not exceed the file, nor reach past its
+        /// end from the current start. Example: total 1000, start 950 and range 100 reach 1050
+        /// and are rejected.
         /// </summary>
         private void ValidateRangeSizeTextBox()
         {
@@ -911,6 +912,12 @@ namespace WddFileConverter.RangeControl
                 m_RangeErrorProvider.SetError(rangeSizeTextBox, string.Format("The range size ({0}) exceeds the total number of samples ({1}) in the file", m_RangeSamples, m_TotalSamples));
                 m_RangeSizeIsValid = false;
             }
+            // Check to see if the range holds no sample
+            else if (m_RangeSamples < 1)
+            {
+                m_RangeErrorProvider.SetError(rangeSizeTextBox, string.Format("The range size ({0}) is less than one sample", m_RangeSamples));
+                m_RangeSizeIsValid = false;
+            }
             // Check to see if range size index goes past the end of the total samples
             else if (m_RangeSamples + m_SampleStart > m_TotalSamples)
             {
@@ -920,8 +927,8 @@ namespace WddFileConverter.RangeControl
         }
 
         /// <summary>
-        /// Accepts a start up to total - 1 only if its range still ends on or before the last
-        /// sample, that is when start + range &lt;= total.
+        /// Accepts a start from 0 up to total - 1 only if its range still ends on or before the
+        /// last sample, that is when start + range &lt;= total.
         /// </summary>
         private void ValidateStartTextBox()
         {
@@ -932,6 +939,12 @@ namespace WddFileConverter.RangeControl
             if (m_SampleStart > (m_TotalSamples - 1))
             {
                 m_StartSampleErrorProvider.SetError(startTextBox, string.Format("The sample start index ({0}) exceeds the total number of samples in the file.", m_SampleStart, m_TotalSamples - 1));
+                m_StartSampleIsValid = false;
+            }
+            // Check to see if the start index lies before the first sample
+            else if (m_SampleStart < 0)
+            {
+                m_StartSampleErrorProvider.SetError(startTextBox, string.Format("The sample start index ({0}) is before the first sample in the file.", m_SampleStart));
                 m_StartSampleIsValid = false;
             }
             // Check to see if the start index plus the range size goes past the end of total samples
