@@ -19,19 +19,20 @@ namespace WddFileConverter.Tests
         public void CsvHoldsTheHeadersAndColumnsChosenInThePanel()
         {
             using (var app = new App())
+            Ui.InCommaCulture(() =>
             {
-                string output = app.OpenRecording("CSV", 2, 3);
+                string output = app.OpenRecording("CSV", 2, 3, 2000.5);
                 Check(app, "fileHeaderCheckBox", "columnHeaderCheckBox", "sampleNumberCheckBox", "timestampCheckBox");
                 app.Convert();
 
                 DateTime start = app.RecordingStart();
-                Assert.Equal("WebDAQ-Test\r\nJob: TestJob\r\nSample Rate: 1000\r\n" +
+                Assert.Equal("WebDAQ-Test\r\nJob: TestJob\r\nSample Rate: 2000.5\r\n" +
                     "Start Time: " + start.ToString("ddd MMM dd yyyy hh:mm:ss tt") + " GMT" + start.ToString("zzz").Replace(":", "") + "\r\n\r\n" +
                     "Sample,Time (s),AI0 (V),AI1 (V),\r\n" +
                     "0,0.000000,100.000,-200.000," + NL +
-                    "1,0.001000,101.000,-201.000," + NL +
-                    "2,0.002000,102.000,-202.000," + NL, File.ReadAllText(output + "/rec.csv"));
-            }
+                    "1,0.000500,101.000,-201.000," + NL +
+                    "2,0.001000,102.000,-202.000," + NL, File.ReadAllText(output + "/rec.csv"));
+            });
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -66,6 +67,22 @@ namespace WddFileConverter.Tests
         public static T Get<T>(Control parent, string name) where T : Control
         {
             return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        /// <summary>Runs the action as on a machine whose culture writes a comma as decimal mark.</summary>
+        public static void InCommaCulture(Action action)
+        {
+            CultureInfo before = Thread.CurrentThread.CurrentCulture;
+            CultureInfo.DefaultThreadCurrentCulture = Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                action();
+            }
+            finally
+            {
+                CultureInfo.DefaultThreadCurrentCulture = null;
+                Thread.CurrentThread.CurrentCulture = before;
+            }
         }
 
         /// <summary>Pumps the window's messages until done() holds or ten seconds pass.</summary>

@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
@@ -62,21 +63,27 @@ namespace WddFileConverter.Tests
         [Fact]
         public void CancelAnsweredYesStopsTheRun()
         {
-            string input = Wdd.NewFolder(), output = Wdd.NewFolder();
+            string input = Wdd.NewFolder();
             Wdd.Write(input + "/a.wdd", 1, 3000001);
             Wdd.Write(input + "/b.wdd", 1, 3000001);
-            using (var app = new App())
+            foreach (var format in new[] { new[] { "UFF58b", "Cance", "8" }, new[] { "CSV", "Cancel", "9" }, new[] { "WAV", "Cance", "4" } })
             {
-                app.Open(input, output);
-                app.Get<ListBox>("inputFilesListBox").SetSelected(1, true);
-                app.Answers.Enqueue("Yes");
-                app.Get<Button>("convertButton").PerformClick();
-                Ui.Get<Button>(Application.OpenForms.OfType<ProgressBarDialog>().Single(), "cancelButton").PerformClick();
-                Ui.WaitFor(() => app.Messages.Any(m => m.StartsWith("Conversion Complete")));
+                using (var app = new App())
+                {
+                    string output = Wdd.NewFolder();
+                    app.Open(input, output);
+                    app.Format(format[0]);
+                    app.Get<ListBox>("inputFilesListBox").SetSelected(1, true);
+                    app.Answers.Enqueue("Yes");
+                    app.Get<Button>("convertButton").PerformClick();
+                    Ui.Get<Button>(Application.OpenForms.OfType<ProgressBarDialog>().Single(), "cancelButton").PerformClick();
+                    Ui.WaitFor(() => app.Messages.Any(m => m.StartsWith("Conversion Complete")));
 
-                Assert.Equal(new[] { "Cance Conversion: Do you want to cancel the file conversion?",
-                    "Conversion Complete: Conversion complete (0 file(s) converted)." }, app.Messages);
-                Assert.True(new FileInfo(Directory.GetFiles(output).Single()).Length < 3000001 * 8);
+                    Assert.Equal(new[] { format[1] + " Conversion: Do you want to cancel the file conversion?",
+                        "Conversion Complete: Conversion complete (0 file(s) converted)." }, app.Messages);
+                    // Cut short: under the least bytes a whole run takes per sample.
+                    Assert.True(new FileInfo(Directory.GetFiles(output).Single()).Length < 3000001 * int.Parse(format[2]));
+                }
             }
             Directory.Delete(input, true);
         }
@@ -102,6 +109,36 @@ namespace WddFileConverter.Tests
                     Assert.NotEqual("old", File.ReadAllText(file));
                     Assert.Equal(2, app.Messages.Count);
                 }
+            }
+        }
+
+        [Fact]
+        public void OutputNamesChangeOnlyTheExtension()
+        {
+            string input = Wdd.NewFolder();
+            Wdd.Write(input + "/wddrec.WDD", 1, 2);
+            foreach (var format in new[] { new[] { "CSV", "csv" }, new[] { "UFF58 (ASCII)", "uff" }, new[] { "WAV", "wav" } })
+            {
+                using (var app = new App())
+                {
+                    string output = Wdd.NewFolder();
+                    app.Open(input, output);
+                    app.Format(format[0]);
+                    app.Convert();
+                    Assert.Equal(new[] { output + "/wddrec." + format[1] }, Directory.GetFiles(output));
+                }
+            }
+        }
+
+        [Fact]
+        public void AnErrorThatEndsTheRunIsShownInPlaceOfTheCompletion()
+        {
+            using (var app = new App())
+            {
+                Converter converter = ConverterManager.Instance.GetConverter(FileFormat.CSV);
+                converter.m_ProgressBarDialog = new ProgressBarDialog();
+                converter.convertBackgroundWorker_RunWorkerCompleted(null, new RunWorkerCompletedEventArgs(null, new IOException("Disk full"), false));
+                Assert.Equal(new[] { "System Exception: Disk full" }, app.Messages);
             }
         }
 

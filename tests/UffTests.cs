@@ -14,7 +14,7 @@ namespace WddFileConverter.Tests
         /// <summary>The ID lines and header records 6 to 12 of channel AIc's dataset.</summary>
         private static string Header(App app, int channel, string direction, string valueType, string samples, string deltaX = "1.00000E-003")
         {
-            string start = app.RecordingStart().ToString("dd-MMM-yy hh:mm:ss");
+            string start = app.RecordingStart().ToString("dd-MMM-yy HH:mm:ss");
             return "Time Waveform\r\nNONE\r\n" + start + "\r\nAI" + channel + "\r\nJob: TestJob\r\n" +
                 "    1         0    0         0 NONE               " + channel + direction + " NONE               0   0\r\n" +
                 valueType + samples + "         1 0.00000E+000 " + deltaX + " 0.00000E+000\r\n" +
@@ -43,6 +43,7 @@ namespace WddFileConverter.Tests
         public void Uff58AsciiWritesOneDatasetPerChannelWithFourDoublesALine()
         {
             using (var app = new App())
+            Ui.InCommaCulture(() =>
             {
                 string output = app.OpenRecording("UFF58 (ASCII)", 2, 5);
                 app.Convert();
@@ -55,7 +56,7 @@ namespace WddFileConverter.Tests
                     "-2.000000000000E+002-2.010000000000E+002-2.020000000000E+002-2.030000000000E+002" + NL +
                     "-2.040000000000E+002" + NL + "    -1\r\n",
                     File.ReadAllText(output + "/rec.uff"));
-            }
+            });
         }
 
         [Fact]
@@ -78,6 +79,7 @@ namespace WddFileConverter.Tests
         public void SinglePrecisionWritesSixValuesALineOrFourByteFloats()
         {
             using (var app = new App())
+            Ui.InCommaCulture(() =>
             {
                 string output = app.OpenRecording("UFF58 (ASCII)", 1, 7);
                 app.Get<ComboBox>("dataPrecisionComboBox").SelectedIndex = 1;
@@ -96,7 +98,7 @@ namespace WddFileConverter.Tests
                     "    -1\r\n    58b     1     2          11          28     0     0           0           0\r\n" +
                     Header(app, 0, "   0", "         2", "         7") + Bytes(100f, 101f, 102f, 103f, 104f, 105f, 106f) + "\r\n    -1\r\n",
                     Latin1(File.ReadAllBytes(output + "/rec.uff")));
-            }
+            });
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text;
 using System.IO;
 using System.Windows.Forms;
@@ -72,9 +73,9 @@ namespace WddFileConverter.FileTypes
                         // Non-negative values get a leading space so every field is as wide as one
                         // with a minus sign.
                         if (data[channelIdx, i] >= 0)
-                            str += " " + data[channelIdx, i].ToString("E12");
+                            str += " " + data[channelIdx, i].ToString("E12", CultureInfo.InvariantCulture);
                         else
-                            str += data[channelIdx, i].ToString("E12");
+                            str += data[channelIdx, i].ToString("E12", CultureInfo.InvariantCulture);
 
                             totalSamplesWritten++;
                         // Four double values per text line. The check uses the running total, not
@@ -131,9 +132,9 @@ namespace WddFileConverter.FileTypes
                     for (int i = 0; i < numberOfSamples; i++)
                     {
                         if (data[channelIdx, i] >= 0)
-                            str += " " + data[channelIdx, i].ToString("E5");
+                            str += " " + data[channelIdx, i].ToString("E5", CultureInfo.InvariantCulture);
                         else
-                            str += data[channelIdx, i].ToString("E5");
+                            str += data[channelIdx, i].ToString("E5", CultureInfo.InvariantCulture);
 
                         totalSamplesWritten++;
                         if (totalSamplesWritten % 6 == 0)

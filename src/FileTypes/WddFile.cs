@@ -168,7 +168,8 @@ namespace WddFileConverter.FileTypes
                 if (startTime1970.IsDaylightSavingTime())
                     startTime1970 = startTime1970.AddHours(1.0);
 
-                TimeZoneInfo targetTimeZone = null;
+                // A zone of the header's own offset stands in when no system zone has it.
+                TimeZoneInfo targetTimeZone = TimeZoneInfo.CreateCustomTimeZone("WDD", timezoneOffSet, "WDD", "WDD");
                 foreach (TimeZoneInfo timeZone in m_TimeZones)
                 {
                     // The first system zone whose base offset matches is used, which may not be

@@ -112,9 +112,14 @@ namespace WddFileConverter.FormatConverters
 
         internal void convertBackgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // Runs after the worker finishes, whether it finished normally or was cancelled; the
-            // count shown is the files finished so far.
+            // Runs after the worker finishes, whether it finished normally, was cancelled or
+            // failed; a failure is shown in place of the count of the files finished so far.
             m_ProgressBarDialog.Close();
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message, "System Exception", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
             string message = string.Format("Conversion complete ({0} file(s) converted).", m_NumberOfFilesConverted);
             MessageBox.Show(message, "Conversion Complete", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }

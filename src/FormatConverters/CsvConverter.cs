@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.ComponentModel;
@@ -40,7 +42,7 @@ namespace WddFileConverter.FormatConverters
             foreach (string file in filesToConvert)
             {
                 // Replace extension with CSV.
-                outputFile = outputPath + @"\" + file.Replace("wdd", "csv");
+                outputFile = outputPath + @"\" + Path.ChangeExtension(file, "csv");
                 if (!overwriteOutputFile && System.IO.File.Exists(outputFile))
                 {
                     existingFiles.Add(file);
@@ -112,11 +114,16 @@ namespace WddFileConverter.FormatConverters
 
             foreach (string file in filesToConvert)
             {
+                // A Yes to the cancel question leaves the flag set, which ends the whole run.
+                if (m_CancelConversion)
+                {
+                    return;
+                }
                 m_CurrentFile = file;
                 // Construct fully qualified input path.
                 string wddInputPath = inputPath + @"\" + file;
                 // Construct fully qualified output path.  Replace extension with CSV.
-                string csvOutputPath = outputPath + @"\" + file.Replace("wdd", "csv");
+                string csvOutputPath = outputPath + @"\" + Path.ChangeExtension(file, "csv");
                 // Each file opens and closes its own handles. A failure in one file is reported,
                 // and the loop moves on to the next file.
                 ConvertSingleFile(wddInputPath, csvOutputPath, selectedChannelIndices, dataRange, overwriteOutputFile, csvPanel);
@@ -251,7 +258,7 @@ namespace WddFileConverter.FormatConverters
                 if (includeFileHeader)
                 {
                     outFile.WriteString(deviceName + "\r\nJob: " + jobName + "\r\n" +
-                        "Sample Rate: " + scanRate.ToString().Replace(".", decimalFormatString) + "\r\n" +
+                        "Sample Rate: " + scanRate.ToString(CultureInfo.InvariantCulture).Replace(".", decimalFormatString) + "\r\n" +
                         "Start Time: " + strStartTime + "\r\n" + "\r\n");
                 }
 

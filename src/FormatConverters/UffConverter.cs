@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 using System.ComponentModel;
@@ -77,10 +78,9 @@ namespace WddFileConverter.FormatConverters
       string outputFileName = string.Empty;
       foreach (string filename in filesToConvert)
       {
-        // The output name swaps every "wdd" substring, not only the extension, so "wddrun.wdd"
-        // becomes "uffrun.uff". It must use the same rule as _DoConvert so that this check matches
-        // the files that are actually written.
-        outputFileName = outputPath + "\\" + filename.Replace("wdd", "uff");
+        // Only the extension changes, so "wddrun.WDD" becomes "wddrun.uff". It must use the same
+        // rule as _DoConvert so that this check matches the files that are actually written.
+        outputFileName = outputPath + "\\" + Path.ChangeExtension(filename, "uff");
         if (overwriteOutputFile == false && File.Exists(outputFileName))
         {
           filesBeingOverwritten.Add(filename);
@@ -152,7 +152,7 @@ namespace WddFileConverter.FormatConverters
         }
         m_CurrentFile = filename;
         string wddFilePath = inputPath + "\\" + filename;
-        string uffFilePath = outputPath + "\\" + filename.Replace("wdd", "uff");
+        string uffFilePath = outputPath + "\\" + Path.ChangeExtension(filename, "uff");
 
         //--------Convert Single File-------//
         ConvertSingleFile(wddFilePath, uffFilePath, selectedChannelIndices, dataRange, isUffBinary, overwriteOutputFile, uffPanel);
@@ -205,7 +205,7 @@ namespace WddFileConverter.FormatConverters
         long totalSamplesWritten = 0;
 
 
-        string startTime = wddFile.StartTime.ToString("dd-MMM-yy hh:mm:ss");
+        string startTime = wddFile.StartTime.ToString("dd-MMM-yy HH:mm:ss");
         // This is the position after the header was read, taken as the base for every channel's
         // seek.
         m_WddDataStartPosition = wddFile.FilePosition;
@@ -431,15 +431,15 @@ namespace WddFileConverter.FormatConverters
       // m_StartIdx stays 0 through the constructor, so the first abscissa value is always 0 s and
       // does not reflect dataRange.start.
       double firstElement = uffHeaderInformation.m_StartIdx / uffHeaderInformation.m_SampleRate;
-      uffFileHeader = uffFileHeader + " " + firstElement.ToString("E5");
+      uffFileHeader = uffFileHeader + " " + firstElement.ToString("E5", CultureInfo.InvariantCulture);
 
       // Sample spacing in seconds: a 1000 Hz scan rate gives 1.00000E-003. A zero rate gives
       // infinity instead of throwing.
       double deltaX = (double) 1 / uffHeaderInformation.m_SampleRate;
-      uffFileHeader = uffFileHeader + " " + deltaX.ToString("E5");     //Delta   s
+      uffFileHeader = uffFileHeader + " " + deltaX.ToString("E5", CultureInfo.InvariantCulture);     //Delta   s
 
       double zOffset = 0;
-      uffFileHeader = uffFileHeader + " " + zOffset.ToString("E5");
+      uffFileHeader = uffFileHeader + " " + zOffset.ToString("E5", CultureInfo.InvariantCulture);
       
       uffFile.WriteString((String)(uffFileHeader + "\r\n"));
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Windows.Forms;
 using WddFileConverter.FormatPanels;
 using WddFileConverter.FileTypes;
@@ -23,10 +24,9 @@ namespace WddFileConverter.FormatConverters
                    
             foreach (string wddFile in filesToConvert)
             {
-                // The output name swaps every "wdd" in the file name for "wav", not only the
-                // extension; the same rule is repeated in _DoConvert and must stay identical so
-                // this check looks at the files that will be written.
-                wavFilePath = outputPath + "\\" + wddFile.Replace("wdd", "wav");
+                // Only the extension changes to "wav"; the same rule is repeated in _DoConvert
+                // and must stay identical so this check looks at the files that will be written.
+                wavFilePath = outputPath + "\\" + Path.ChangeExtension(wddFile, "wav");
                 // A file counts as a duplicate only when the caller has not already allowed
                 // overwriting.
                 if (!overwriteOutputFile && File.Exists(wavFilePath))
@@ -86,9 +86,14 @@ namespace WddFileConverter.FormatConverters
 
             foreach (string wddFile in filesToConvert)
             {
+                // A Yes to the cancel question leaves the flag set, which ends the whole run.
+                if (m_CancelConversion)
+                {
+                    return;
+                }
                 m_CurrentFile = wddFile;
                 wddFilePath = inputPath + "\\" + wddFile;
-                wavFilePath = outputPath + "\\" + wddFile.Replace("wdd", "wav");
+                wavFilePath = outputPath + "\\" + Path.ChangeExtension(wddFile, "wav");
                 // Each file is converted and closed independently; a failure in one file shows a
                 // message and the loop moves on to the next.
                 ConvertSingleFile(wddFilePath, wavFilePath, selectedChannelIndices, dataRange, overwriteOutputFile, wavPanel);
@@ -170,8 +175,8 @@ namespace WddFileConverter.FormatConverters
                 // 768000; values over 4 GB wrap in the UInt32 cast.
                 UInt32 waveformLength = (UInt32)(numberOfChannels * _samplesPerChannel * sizeof(float));
                 // The RIFF size counts everything after its own 8-byte header: "WAVE" (4) + fmt
-                // (48) + fact (12) + data header (8) + samples.
-                riffChunk.fileLength = (UInt32)(riffChunk.CalculateChunkSize() + fmtChunk.CalculateTotalSize() + factChunk.CalculateTotalSize() + dataChunk.CalculateTotalSize()) + waveformLength;
+                // (48) + fact (12) + data header (8) + samples + one SVT chunk (20) per channel.
+                riffChunk.fileLength = (UInt32)(riffChunk.CalculateChunkSize() + fmtChunk.CalculateTotalSize() + factChunk.CalculateTotalSize() + dataChunk.CalculateTotalSize() + numberOfChannels * new SvtChunk().CalculateTotalSize()) + waveformLength;
 
                 riffChunk.WriteRiffChunk(wavFile);
                 fmtChunk.chunkSize = (UInt32)fmtChunk.CalculateChunkSize();
@@ -186,8 +191,8 @@ namespace WddFileConverter.FormatConverters
                 fmtChunk.channelMask = SetChannelMask(numberOfChannels);
                 fmtChunk.WriteFmtChunk(wavFile);
                 factChunk.chunkSize = (UInt32)factChunk.CalculateChunkSize();
-                // Counts the total samples across all channels, not frames per channel.
-                factChunk.sampleLength = (UInt32)(numberOfChannels * samplesPerChannel);
+                // Counts the samples per channel, that is the frames.
+                factChunk.sampleLength = (UInt32)samplesPerChannel;
                 factChunk.WriteFactChunk(wavFile);
                 dataChunk.chunkSize = (UInt32)(numberOfChannels * (int)samplesPerChannel * sizeof(float));
                 dataChunk.WriteDataChunk(wavFile);
@@ -359,7 +364,7 @@ namespace WddFileConverter.FormatConverters
                 stopIndex--;
             }
             rangeLength = stopIndex - startIndex + 1;
-            rangeVal = Convert.ToDouble(rangeWidthString.Substring(startIndex, rangeLength)); 
+            rangeVal = Convert.ToDouble(rangeWidthString.Substring(startIndex, rangeLength), CultureInfo.InvariantCulture); 
 
             return rangeVal; 
         }

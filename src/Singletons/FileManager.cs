@@ -39,6 +39,7 @@ namespace WddFileConverter.Singletons
             {
                 result = folderBrowser.SelectedPath;
             }
+            folderBrowser.Dispose();
 
             return result;
         }
@@ -51,7 +52,7 @@ namespace WddFileConverter.Singletons
             {
                 result = Directory.GetFiles(path);
             }
-            catch (Exception)
+            catch (DirectoryNotFoundException)
             {
                 throw new WddDirectoryNotFoundException(EWddExceptionCode.WddDirectoryNotFound, path);
             }
