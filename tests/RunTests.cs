@@ -83,6 +83,7 @@ namespace WddFileConverter.Tests
                         "Conversion Complete: Conversion complete (0 file(s) converted)." }, app.Messages);
                     // Cut short: under the least bytes a whole run takes per sample.
                     Assert.True(new FileInfo(Directory.GetFiles(output).Single()).Length < 3000001 * int.Parse(format[2]));
+                    Directory.Delete(output, true);
                 }
             }
             Directory.Delete(input, true);
